@@ -331,7 +331,7 @@ namespace Max_Fun_Times
                     {
                         abutton.Frame = 10;
                     }
-                    if (counter == 5f)
+                    if (counter == 0.5f)
                     {
                         abutton.Frame = 11;
                     }
@@ -538,7 +538,7 @@ namespace Max_Fun_Times
             SpriteBatch spriteBatch = ScreenManager.SpriteBatch;
             // With BackToFront sorting, a lower layer depth is drawn on top. The background is at
             // 1, sparkles at 0.6, the tile and its text at 0.4 and the spinner at 0.1.
-            spriteBatch.Begin(SpriteBlendMode.AlphaBlend, SpriteSortMode.BackToFront, SaveStateMode.None);
+            spriteBatch.Begin(SpriteSortMode.BackToFront, BlendState.NonPremultiplied);
 
             //Trial players see the upsell version of the wheel
             Texture2D background = Guide.IsTrialMode ? wheelbackgroundupsell : wheelbackground;

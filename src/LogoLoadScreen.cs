@@ -137,7 +137,7 @@ namespace Max_Fun_Times
             byte fade = base.TransitionAlpha;
 
 
-            spriteBatch.Begin(SpriteBlendMode.AlphaBlend);
+            spriteBatch.Begin(SpriteSortMode.Deferred, BlendState.NonPremultiplied);
 
             spriteBatch.Draw(logoTexture, viewportCenter - logoCenter,
                              new Color(fade, fade, fade));

@@ -181,9 +181,9 @@ namespace Max_Fun_Times
                     
             spriteBatch.Begin();
 
-            spriteBatch.Draw(gradientTexture, backBox, new Color(255, 255, 255, TransitionAlpha));
+            spriteBatch.Draw(gradientTexture, backBox, new Color(255, 255, 255, (int)TransitionAlpha));
 
-            Color backColor = new Color(3, 9, 51, TransitionAlpha);
+            Color backColor = new Color(3, 9, 51, (int)TransitionAlpha);
 
             // Draw the message box text.
             spriteBatch.DrawString(font, message, textPosition, backColor);

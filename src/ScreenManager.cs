@@ -312,7 +312,7 @@ namespace Max_Fun_Times
             // TransitionAlpha * 2 / 3, at most 170.
             spriteBatch.Draw(blankTexture,
                              new Rectangle(0, 0, viewport.Width, viewport.Height),
-                             new Color(0, 0, 0, (byte)alpha));
+                             new Color((byte)0, (byte)0, (byte)0, (byte)alpha));
 
             spriteBatch.End();
         }

@@ -113,7 +113,7 @@ namespace Max_Fun_Times
             // Every callout uses layer depth 0, so BackToFront sorting gives no layering among
             // them; with several flags set, the result depends on the sort, not on the order of
             // these calls.
-            tileBatch.Begin(SpriteBlendMode.AlphaBlend, SpriteSortMode.BackToFront, SaveStateMode.None);
+            tileBatch.Begin(SpriteSortMode.BackToFront, BlendState.NonPremultiplied);
 
             if (adequateBool)
             {
