@@ -65,6 +65,7 @@ namespace Max_Fun_Times
             {
                 // Frames step backwards and stop at 0.
                 Frame--;
+                TotalElapsed -= TimePerFrame;
                 // Keep the Frame from going below 0
                 
                 
