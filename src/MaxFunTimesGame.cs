@@ -192,7 +192,6 @@ namespace Max_Fun_Times
 
                  showMax.Visible = true;
 
-            base.Update(gameTime);
             }
 
 
@@ -229,7 +228,6 @@ namespace Max_Fun_Times
 
                  showMax.Visible = true;
 
-            base.Update(gameTime);
             }
 
              //miBool
@@ -265,7 +263,6 @@ namespace Max_Fun_Times
 
                  showMax.Visible = true;
 
-            base.Update(gameTime);
             }
 
 
@@ -302,7 +299,6 @@ namespace Max_Fun_Times
 
                  showMax.Visible = true;
 
-            base.Update(gameTime);
             }
 
 
@@ -342,7 +338,6 @@ namespace Max_Fun_Times
 
                  showMax.Visible = true;
 
-            base.Update(gameTime);
             }
 
       
@@ -378,7 +373,6 @@ namespace Max_Fun_Times
 
                  showMax.Visible = true;
 
-            base.Update(gameTime);
             }
 
             //almosBool
@@ -414,7 +408,6 @@ namespace Max_Fun_Times
 
                  showMax.Visible = true;
 
-            base.Update(gameTime);
             }
 
 
@@ -451,7 +444,6 @@ namespace Max_Fun_Times
 
                  showMax.Visible = true;
 
-            base.Update(gameTime);
             }
 
             //semBool
@@ -487,7 +479,6 @@ namespace Max_Fun_Times
 
                  showMax.Visible = true;
 
-            base.Update(gameTime);
             }
 
             //prettyfuBool
@@ -525,7 +516,6 @@ namespace Max_Fun_Times
 
                  showMax.Visible = true;
 
-            base.Update(gameTime);
             }
 
 
@@ -562,7 +552,6 @@ namespace Max_Fun_Times
 
                  showMax.Visible = true;
 
-            base.Update(gameTime);
             }
 
 
@@ -597,7 +586,6 @@ namespace Max_Fun_Times
 
                  showMax.Visible = true;
 
-            base.Update(gameTime);
             }
 
             // While funtimesHit is false, the fade counter runs every frame, whether or not a tile
