@@ -372,6 +372,7 @@ namespace Max_Fun_Times
                 if (rotationSpeed < 0)
                 {
                     MaxFunTimesGame.landTile = true;
+                    MaxFunTimesGame.TransAlpha = 255;
                     Max_Fun_Times.Confetti.i = 0;
                     cue.Stop(AudioStopOptions.AsAuthored);
                     // Speed and drag return to 0, so the line that adds speed to spinnerRotation
