@@ -695,14 +695,14 @@ namespace Max_Fun_Times
         private void LoadGame(StorageDevice storageDevice)
         {
             // Open a storage container.
-            StorageContainer container = storageDevice.OpenContainer("BookCodeWin");
+            using StorageContainer container = storageDevice.OpenContainer("BookCodeWin");
 
             // Get the path of the save game.
             string full_filename = Path.Combine(container.Path, "maxsave001.sav");
             // Open the file.
             if (File.Exists(full_filename))
             {
-                FileStream fileStream = File.Open(full_filename, FileMode.Open);
+                using FileStream fileStream = File.Open(full_filename, FileMode.Open);
 
                 XmlSerializer xmlSerializer = new XmlSerializer(typeof(GameData));
 

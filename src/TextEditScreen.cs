@@ -396,13 +396,13 @@ namespace Max_Fun_Times
         void LoadGame(StorageDevice storageDevice)
         {
             // Open a storage container.
-            StorageContainer container = storageDevice.OpenContainer("BookCodeWin");
+            using StorageContainer container = storageDevice.OpenContainer("BookCodeWin");
             // Get the path of the save game.
             string filename = Path.Combine(container.Path, "maxsave001.sav");
             // Open the file.
             if (File.Exists(filename))
             {
-                FileStream stream = File.Open(filename, FileMode.Open);
+                using FileStream stream = File.Open(filename, FileMode.Open);
                 // Read the XML data from the stream and convert it to the object.
                 XmlSerializer serializer = new XmlSerializer(typeof(GameData));
                 // The loaded object replaces the local reference only;
@@ -420,11 +420,11 @@ namespace Max_Fun_Times
         void SaveGame(StorageDevice storageDevice)
         {
             // Open a storage container.
-            StorageContainer container = storageDevice.OpenContainer("BookCodeWin");
+            using StorageContainer container = storageDevice.OpenContainer("BookCodeWin");
             // Get the path of the save game.
             string filename = Path.Combine(container.Path, "maxsave001.sav");
             // Open the file, creating it if necessary.
-            FileStream stream = File.Open(filename, FileMode.Create);
+            using FileStream stream = File.Open(filename, FileMode.Create);
             // Convert the object to XML data and put it in the stream.
             XmlSerializer serializer = new XmlSerializer(typeof(GameData));
             // XmlSerializer writes the public fields of GameData, so every rule, including null
