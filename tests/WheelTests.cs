@@ -43,9 +43,15 @@ public class WheelTests
         Assert.Equal(0.5f, wheel.counter);
         Assert.Equal(11, Get<Animation>(wheel, "abutton").Frame);
 
+        wheel.elapsed = 1 / 60f;
         wheel.HandleInput(Keyboard());
         Assert.True(wheel.rotationSpeed >= 0.5f);
         Assert.True(Get<Cue>(wheel, "cue").IsPlaying);
+
+        // Half a second of spin steps the button back about three frames, at six a second.
+        for (int i = 0; i < 29; i++)
+            wheel.HandleInput(Keyboard());
+        Assert.InRange(Get<Animation>(wheel, "abutton").Frame, 7, 9);
 
         for (int i = 0; i < 300 && !GameplayScreen.funtimesHit; i++)
             wheel.HandleInput(Keyboard());
@@ -61,7 +67,11 @@ public class WheelTests
         LandAt(wheel, -0.866f, 0.5f);
         Assert.Equal(8, LandedTile());
 
-        Step(1);
+        // One game update hands the wheel one input call, and the callout starts at full alpha.
+        float sparkleRotation = wheel.sparkleRotation;
+        Get<object>(RunningGame, "Update", new GameTime(TimeSpan.Zero, RunningGame.TargetElapsedTime));
+        Assert.Equal(sparkleRotation - 0.0005f, wheel.sparkleRotation, 6);
+        Assert.Equal(255, MaxFunTimesGame.TransAlpha);
         Assert.True(MaxFunTimesGame.smiles);
         Assert.False(MaxFunTimesGame.landTile);
         Assert.Contains(RunningGame.explosion.particles, p => p.Alive && p.Position.Y <= 100);
@@ -74,6 +84,7 @@ public class WheelTests
 
         LandAt(wheel, 0, -1);
         Step(1);
+        Assert.Equal(255, MaxFunTimesGame.TransAlpha);
         Assert.True(MaxFunTimesGame.sparkles);
         Assert.True(GameplayScreen.musicCue.IsPaused);
         wheel.HandleInput(Keyboard(Keys.Space));
