@@ -47,7 +47,7 @@ namespace Max_Fun_Times
         const float TimeBetweenExplosions = 2.0f ;
 
         //the path of explosions
-        public  Vector2 @where;
+        public  Vector2 where;
 
         /// <summary>
         /// Cleared after the first cue, so the landing sound plays once even though a tile branch
@@ -59,17 +59,17 @@ namespace Max_Fun_Times
 
         //binding for the modualar spinner
         public bool confettiBool;
-        bool adequatBool;
-        bool almosBool;
-        bool bonkerBool;
-        public static bool brotherlBool;
-        bool egregiouBool;
-        bool miBool;
-        bool moderatBool;
-        bool powerfuBool;
-        bool prettyfuBool;
-        bool sembool;
-        bool subprimBool;
+        bool almostBool;
+        bool moderateBool;
+        bool adequateBool;
+        public static bool brotherlyBool;
+        bool semiBool;
+        bool minBool;
+        bool prettyfunBool;
+        bool powerfulBool;
+        bool bonkersBool;
+        bool subprimeBool;
+        bool egregiousBool;
         bool transBool;
         bool fastOffStatus;
 
@@ -143,22 +143,22 @@ namespace Max_Fun_Times
             // 4, 3, 2, 11, 10, 9, 1, then 12. If several are set, only the first in this order
             // plays its effect.
             confettiBool = GameplayScreen.Tile12Status;
-            adequatBool  = GameplayScreen.Tile1Status ;
-            almosBool  = GameplayScreen.Tile2Status  ;
-            bonkerBool  = GameplayScreen.Tile3Status  ;
-            brotherlBool  = GameplayScreen.Tile4Status ;
-            egregiouBool  = GameplayScreen.Tile5Status ;
-            miBool  = GameplayScreen.Tile6Status  ;
-            moderatBool  = GameplayScreen.Tile7Status  ;
-            powerfuBool = GameplayScreen.Tile8Status  ;
-            prettyfuBool  = GameplayScreen.Tile9Status ;
-            sembool  = GameplayScreen.Tile10Status  ;
-            subprimBool  = GameplayScreen.Tile11Status  ;
+            almostBool  = GameplayScreen.Tile1Status ;
+            moderateBool  = GameplayScreen.Tile2Status  ;
+            adequateBool  = GameplayScreen.Tile3Status  ;
+            brotherlyBool  = GameplayScreen.Tile4Status ;
+            semiBool  = GameplayScreen.Tile5Status ;
+            minBool  = GameplayScreen.Tile6Status  ;
+            prettyfunBool  = GameplayScreen.Tile7Status  ;
+            powerfulBool = GameplayScreen.Tile8Status  ;
+            bonkersBool  = GameplayScreen.Tile9Status ;
+            subprimeBool  = GameplayScreen.Tile10Status  ;
+            egregiousBool  = GameplayScreen.Tile11Status  ;
             transBool = GameplayScreen.funtimesHit;
            
 
-            //powerfuBool tile 8
-            if ( powerfuBool == true)
+            //powerfulBool tile 8
+            if ( powerfulBool == true)
             {
                 // Confetti.i grows by one every frame while this tile is set. Particles are added
                 // only while it is at or below freeParts, so this gives 10 frames of bursts.
@@ -171,8 +171,8 @@ namespace Max_Fun_Times
 
                 frownSparkles = false;
 
-                @where.X = 275;
-                @where.Y = 100;
+                where.X = 275;
+                where.Y = 100;
 
                 explosion.Visible = true;
 
@@ -195,9 +195,9 @@ namespace Max_Fun_Times
             }
 
 
-            //moderatBool
+            //prettyfunBool
 
-             else if (moderatBool == true)
+             else if (prettyfunBool == true)
             {
                 freeParts = 10;
 
@@ -207,8 +207,8 @@ namespace Max_Fun_Times
 
                 frownSparkles = false;
 
-                @where.X = 275;
-                @where.Y = 100;
+                where.X = 275;
+                where.Y = 100;
 
                 explosion.Visible = true;
 
@@ -230,8 +230,8 @@ namespace Max_Fun_Times
 
             }
 
-             //miBool
-            else if (miBool == true)
+             //minBool
+            else if (minBool == true)
             {
                 freeParts = 10;
 
@@ -248,8 +248,8 @@ namespace Max_Fun_Times
                     landTile = false;
                 }
 
-                @where.X = 275;
-                @where.Y = 100;
+                where.X = 275;
+                where.Y = 100;
 
                 explosion.Visible = true;
 
@@ -266,8 +266,8 @@ namespace Max_Fun_Times
             }
 
 
-            //egregiouBool
-            else if (egregiouBool == true)
+            //semiBool
+            else if (semiBool == true)
             {
                 freeParts = 10;
 
@@ -278,8 +278,8 @@ namespace Max_Fun_Times
 
                 frownSparkles = false;
 
-                @where.X = 275;
-                @where.Y = 100;
+                where.X = 275;
+                where.Y = 100;
 
                 explosion.Visible = true;
 
@@ -306,7 +306,7 @@ namespace Max_Fun_Times
 
 
             //brotherly
-            else if (brotherlBool == true)
+            else if (brotherlyBool == true)
             {
                 freeParts = 10;
 
@@ -317,8 +317,8 @@ namespace Max_Fun_Times
 
                 frownSparkles = false;
 
-                @where.X = 275;
-                @where.Y = 100;
+                where.X = 275;
+                where.Y = 100;
 
                 explosion.Visible = true;
 
@@ -342,8 +342,8 @@ namespace Max_Fun_Times
 
       
 
-            //bonkerBool tile 3
-           else if (bonkerBool == true)
+            //adequateBool tile 3
+           else if (adequateBool == true)
             {
                 freeParts = 10;
 
@@ -352,8 +352,8 @@ namespace Max_Fun_Times
                 smallSmiles = true;
 
                 frownSparkles = false;
-                @where.X = 275;
-                @where.Y = 100;
+                where.X = 275;
+                where.Y = 100;
 
                explosion.Visible = true;
 
@@ -375,9 +375,9 @@ namespace Max_Fun_Times
 
             }
 
-            //almosBool
+            //moderateBool
 
-            else if (almosBool == true)
+            else if (moderateBool == true)
             {
                 freeParts = 10;
 
@@ -393,8 +393,8 @@ namespace Max_Fun_Times
                     landTile = false;
                 }
 
-                @where.X = 275;
-                @where.Y = 100;
+                where.X = 275;
+                where.Y = 100;
 
                 explosion.Visible = true;
 
@@ -411,9 +411,9 @@ namespace Max_Fun_Times
             }
 
 
-            // subpBool
+            // egregiousBool
 
-            else if (subprimBool == true)
+            else if (egregiousBool == true)
             {
                 freeParts = 10;
 
@@ -429,8 +429,8 @@ namespace Max_Fun_Times
                     landTile = false;
                 }
 
-                @where.X = 275;
-                @where.Y = 100;
+                where.X = 275;
+                where.Y = 100;
 
                 explosion.Visible = true;
 
@@ -446,9 +446,9 @@ namespace Max_Fun_Times
 
             }
 
-            //semBool
+            //subprimeBool
 
-            else if (sembool == true)
+            else if (subprimeBool == true)
             {
                 freeParts = 10;
 
@@ -464,8 +464,8 @@ namespace Max_Fun_Times
                     landTile = false;
                 }
 
-                @where.X = 275;
-                @where.Y = 100;
+                where.X = 275;
+                where.Y = 100;
 
                 explosion.Visible = true;
 
@@ -481,11 +481,11 @@ namespace Max_Fun_Times
 
             }
 
-            //prettyfuBool
+            //bonkersBool
 
           
 
-            else if (prettyfuBool == true)
+            else if (bonkersBool == true)
             {
                 freeParts = 10;
 
@@ -501,8 +501,8 @@ namespace Max_Fun_Times
                     landTile = false;
                 }
 
-                @where.X = 275;
-                @where.Y = 100;
+                where.X = 275;
+                where.Y = 100;
 
                 explosion.Visible = true;
 
@@ -519,9 +519,9 @@ namespace Max_Fun_Times
             }
 
 
-            //adequatBool
+            //almostBool
 
-            else if (adequatBool == true)
+            else if (almostBool == true)
             {
                 freeParts = 10;
 
@@ -537,8 +537,8 @@ namespace Max_Fun_Times
                     landTile = false;
                 }
 
-                @where.X = 275;
-                @where.Y = 100;
+                where.X = 275;
+                where.Y = 100;
 
                 explosion.Visible = true;
 
@@ -569,8 +569,8 @@ namespace Max_Fun_Times
 
                 frownSparkles = false;
 
-                @where.X = 275;
-                @where.Y = 100;
+                where.X = 275;
+                where.Y = 100;
 
                
 
