@@ -33,9 +33,9 @@ namespace Max_Fun_Times
         MenuEntry almostmaxMenuEntry;
         MenuEntry moderateMenuEntry;
         MenuEntry adequateMenuEntry;
-        MenuEntry minimumMenuEntry;
-        MenuEntry semiMenuEntry;
         MenuEntry brotherlyMenuEntry;
+        MenuEntry semiMenuEntry;
+        MenuEntry minimumMenuEntry;
         MenuEntry prettyfunMenuEntry;
         MenuEntry powerfulMenuEntry;
         MenuEntry bonkersMenuEntry;
@@ -85,14 +85,9 @@ namespace Max_Fun_Times
                 almostmaxMenuEntry = new MenuEntry("Almost Max Fun Times");
                 moderateMenuEntry = new MenuEntry("Moderate Fun Times");
                 adequateMenuEntry = new MenuEntry("Adequate Fun Times");
-                // Labels and handlers are crossed on purpose or by naming: minimumMenuEntry shows
-                // "Brotherly" and edits tile 4, brotherlyMenuEntry shows "Minimum" and edits tile
-                // 6. The menu order puts tile 4 before tile 5, so the on-screen order matches tile
-                // numbers even though the semi and minimum handlers are declared the other way
-                // round.
-                minimumMenuEntry = new MenuEntry("Brotherly Fun Times");
+                brotherlyMenuEntry = new MenuEntry("Brotherly Fun Times");
                 semiMenuEntry = new MenuEntry("Semi-Average Fun Times");
-                brotherlyMenuEntry = new MenuEntry("Minimum Fun Times");
+                minimumMenuEntry = new MenuEntry("Minimum Fun Times");
                 prettyfunMenuEntry = new MenuEntry("Pretty Fun Fun Times");
                 powerfulMenuEntry = new MenuEntry("Powerful Fun Times");
                 bonkersMenuEntry = new MenuEntry("Bonkers Fun Times");
@@ -107,9 +102,9 @@ namespace Max_Fun_Times
                 MenuEntries.Add(almostmaxMenuEntry);
                 MenuEntries.Add(moderateMenuEntry);
                 MenuEntries.Add(adequateMenuEntry);
-                MenuEntries.Add(minimumMenuEntry);
-                MenuEntries.Add(semiMenuEntry);
                 MenuEntries.Add(brotherlyMenuEntry);
+                MenuEntries.Add(semiMenuEntry);
+                MenuEntries.Add(minimumMenuEntry);
                 MenuEntries.Add(prettyfunMenuEntry);
                 MenuEntries.Add(powerfulMenuEntry);
                 MenuEntries.Add(bonkersMenuEntry);
@@ -124,9 +119,9 @@ namespace Max_Fun_Times
                 almostmaxMenuEntry.Selected += almostmaxMenuEntrySelected;
                 moderateMenuEntry.Selected += moderateMenuEntrySelected;
                 adequateMenuEntry.Selected += adequateMenuEntrySelected;
-                minimumMenuEntry.Selected += minimumMenuEntrySelected;
-                semiMenuEntry.Selected += semiMenuEntrySelected;
                 brotherlyMenuEntry.Selected += brotherlyMenuEntrySelected;
+                semiMenuEntry.Selected += semiMenuEntrySelected;
+                minimumMenuEntry.Selected += minimumMenuEntrySelected;
                 prettyfunMenuEntry.Selected += prettyfunMenuEntrySelected;
                 powerfulMenuEntry.Selected += powerfulMenuEntrySelected;
                 subprimeMenuEntry.Selected += subprimeMenuEntrySelected;
@@ -252,7 +247,7 @@ namespace Max_Fun_Times
 
             }
         }
-        void minimumMenuEntrySelected(object sender, PlayerIndexEventArgs e)
+        void brotherlyMenuEntrySelected(object sender, PlayerIndexEventArgs e)
         {
             if (!Guide.IsVisible && !textoperationPending)
             {
@@ -278,7 +273,7 @@ namespace Max_Fun_Times
 
             }
         }
-        void brotherlyMenuEntrySelected(object sender, PlayerIndexEventArgs e)
+        void minimumMenuEntrySelected(object sender, PlayerIndexEventArgs e)
         {
             if (!Guide.IsVisible && !textoperationPending)
             {
