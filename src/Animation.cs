@@ -80,11 +80,11 @@ namespace Max_Fun_Times
             // Draws the texture, based on the current frame.
         public void DrawFrame(SpriteBatch batch, Vector2 position)
         {
-            Drawframe(batch, Frame, position); 
+            DrawFrame(batch, Frame, position); 
         }    
 
         // Draws the texture, based on a given frame.
-        public void Drawframe(SpriteBatch batch, int frame, Vector2 screenpos)
+        public void DrawFrame(SpriteBatch batch, int frame, Vector2 screenpos)
         {
             // Integer division drops leftover pixels. For example, a 1000 px strip with 12 frames
             // gives 83 px frames.
