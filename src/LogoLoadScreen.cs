@@ -101,15 +101,13 @@ namespace Max_Fun_Times
         /// </summary>
         private void EndLogoDisplay()
         {
-            ScreenManager screenManager = ScreenManager;
-
-            const bool castSpell = true;
+            const bool loadingIsSlow = true;
             PlayerIndex? controllingPlayer = null;
 
             // load our loading screen (load will load appropriate screens)
             // this is found in LoadingScreen class.
             {
-                LoadingScreen.Load(screenManager, castSpell, controllingPlayer,
+                LoadingScreen.Load(ScreenManager, loadingIsSlow, controllingPlayer,
                     new BackgroundScreen(),
                     new MainMenuScreen());
 
