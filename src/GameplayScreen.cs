@@ -123,7 +123,6 @@ namespace Max_Fun_Times
 
             //Get the viewport dimensions and point to center it
             Viewport viewport = ScreenManager.GraphicsDevice.Viewport;
-            Vector2 viewportSize = new Vector2(viewport.Width, viewport.Height);
 
             //Set up background
             wheelbackground = content.Load<Texture2D>("wheelscreen");
@@ -373,7 +372,7 @@ namespace Max_Fun_Times
                 {
                     MaxFunTimesGame.landTile = true;
                     MaxFunTimesGame.TransAlpha = 255;
-                    Max_Fun_Times.Confetti.i = 0;
+                    Confetti.i = 0;
                     cue.Stop(AudioStopOptions.AsAuthored);
                     // Speed and drag return to 0, so the line that adds speed to spinnerRotation
                     // leaves the arrow at its landed angle until the next launch.
@@ -520,9 +519,7 @@ namespace Max_Fun_Times
             //Getting back from Load screen requires us to be on a the wheel screen with 1 screen active
             if (screenEntry == true)
             {
-                GameScreen[] screens = this.ScreenManager.GetScreens();
-                int scount = screens.Length;
-                if (scount < 2)
+                if (ScreenManager.GetScreens().Length < 2)
                 {
                     screenEntry = false;
                 }
@@ -711,9 +708,9 @@ namespace Max_Fun_Times
                 fileStream.Close();
             }
                 // Setting screenEntry keeps wheel input blocked until the message box is gone.
-                MessageBoxScreen savemessageBoxScreen = new MessageBoxScreen("You Loaded Your Own Custom Wheel");
-                savemessageBoxScreen.Accepted += ConfirmMessageBoxAccepted;
-                ScreenManager.AddScreen(savemessageBoxScreen, ControllingPlayer);
+                MessageBoxScreen loadMessageBoxScreen = new MessageBoxScreen("You Loaded Your Own Custom Wheel");
+                loadMessageBoxScreen.Accepted += ConfirmMessageBoxAccepted;
+                ScreenManager.AddScreen(loadMessageBoxScreen, ControllingPlayer);
                 screenEntry = true;
                 container.Dispose();
                 operationPending = false;
